@@ -97,8 +97,8 @@ public class ShopScipt : MonoBehaviour {
 		if (PlayerPrefs.GetInt ("isSelectedID2") > 0) {
 			BallItem[1].transform.Find ("Price").GetComponent<Text> ().text = PlayerPrefs.GetString ("Bayed");
 			BallItem[1].transform.Find ("Price").GetComponent<Text> ().enabled = false;
-				
-			if (PlayerPrefs.GetInt ("isSelectedID3") > 0) {
+		}
+		if (PlayerPrefs.GetInt ("isSelectedID3") > 0) {
 				BallItem[2].transform.Find ("Price").GetComponent<Text> ().text = PlayerPrefs.GetString ("Bayed");
 					BallItem[2].transform.Find ("Price").GetComponent<Text> ().enabled = false;
 				}
@@ -162,7 +162,6 @@ public class ShopScipt : MonoBehaviour {
 				BallItem[17].transform.Find ("Price").GetComponent<Text> ().text = PlayerPrefs.GetString ("Bayed");
 					BallItem[17].transform.Find ("Price").GetComponent<Text> ().enabled = false;
 				}
-		}
 
 	}
 	/// <summary>
