@@ -64,9 +64,9 @@ public class ShopScipt : MonoBehaviour {
 		PriceTag = ClickedButton.transform.Find ("Price").GetComponent<Text> ();
 		IDtxt = ClickedButton.transform.Find ("ID").GetComponent<Text> ();
 		ItemPrice = int.Parse (PriceTag.text);
-		// The price is checked against the shown balance, cash.
-		if (cash >= ItemPrice) {
-			m_Cash = cash - ItemPrice;
+		// The price is checked against, and taken from, the real balance, m_Cash.
+		if (m_Cash >= ItemPrice) {
+			m_Cash = m_Cash - ItemPrice;
 			ID = int.Parse (IDtxt.text);
 			// The flag stores the ID itself, so any bought ID from 1 up reads as above zero in
 			// ChecedBayed.
