@@ -77,6 +77,7 @@ public class Orpit3 : MonoBehaviour {
 			vel=vel.normalized;
 			print (vel);
 			vel = vel * speeds ;
+			GetComponent<Rigidbody2D>().velocity = vel;
 		}
 	}
 

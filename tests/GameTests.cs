@@ -50,7 +50,10 @@ public class GameTests {
 	public void RacketHitReversesScoresAndSpinsAndOtherHitsDoNot () {
 		var round = Round (0);
 		PlayerPrefs.SetInt ("Score2", 99);
+		round.GetComponent<Rigidbody2D> ().velocity = new Vector2 (3, 4);
 		Scenes.Hit ("racket");
+		Assert.Equal (126, round.GetComponent<Rigidbody2D> ().velocity.x, 3);
+		Assert.Equal (168, round.GetComponent<Rigidbody2D> ().velocity.y, 3);
 		Assert.Equal (-180, round.speed);
 		Assert.True (round.audioSource.isPlaying);
 		Assert.Equal ("n6h", round.audioSource.clip.name);
