@@ -50,7 +50,7 @@ public class ShopScipt : MonoBehaviour {
 		}
 		// Eases the shown balance toward m_Cash. At 60 fps the step is about 0.033, so 100 heading
 		// to 40 shows 98 on the next frame.
-		cash = (int)Mathf.Lerp ((float)cash, (float)m_Cash, Time.deltaTime * 2);
+		cash = (int)Mathf.Lerp (cash, m_Cash, Time.deltaTime * 2);
 		//Check the bought ball
 		if (checkbay) {
 			ChecedBayed ();
