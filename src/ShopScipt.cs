@@ -32,7 +32,7 @@ public class ShopScipt : MonoBehaviour {
 		// Bought items get this string as their price text, so it is set to "0" each time the shop
 		// opens.
 		PlayerPrefs.SetString ("Bayed", "0");
-		ChecedBayed ();
+		CheckBought ();
 	}
 	
 	// Update is called once per frame
@@ -53,7 +53,7 @@ public class ShopScipt : MonoBehaviour {
 		cash = (int)Mathf.Lerp (cash, m_Cash, Time.deltaTime * 2);
 		//Check the bought ball
 		if (checkbay) {
-			ChecedBayed ();
+			CheckBought ();
 			checkbay = false;
 		}
 	}
@@ -69,7 +69,7 @@ public class ShopScipt : MonoBehaviour {
 			m_Cash = m_Cash - ItemPrice;
 			ID = int.Parse (IDtxt.text);
 			// The flag stores the ID itself, so any bought ID from 1 up reads as above zero in
-			// ChecedBayed.
+			// CheckBought.
 			PlayerPrefs.SetInt ("isSelectedID" + ID, ID);
 			PlayerPrefs.SetInt ("Coins",m_Cash);
 			PlayerPrefs.SetInt ("BallSelected", ID);
@@ -88,7 +88,7 @@ public class ShopScipt : MonoBehaviour {
 	/// <summary>
 	/// Marks bought balls from their saved flags; BallItem must hold one entry per ID, up to 18.
 	/// </summary>
-	void ChecedBayed()
+	void CheckBought()
 	{
 		if (PlayerPrefs.GetInt ("isSelectedID1") > 0) {
 			BallItem[0].transform.Find ("Price").GetComponent<Text> ().text = PlayerPrefs.GetString ("Bayed");
